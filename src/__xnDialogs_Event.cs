@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace WelraVan
+{
+    /// <summary>
+    /// The dialog object's events. The runtime binds this interface to __xnDialogs_EventProvider,
+    /// which advises one sink per attached handler.
+    /// </summary>
+    [ComEventInterface(typeof(__xnDialogs), typeof(__xnDialogs_EventProvider)), ComVisible(false)]
+    public interface __xnDialogs_Event
+    {
+        event __xnDialogs_WMCommandEventHandler WMCommand;
+        event __xnDialogs_InitDialogEventHandler InitDialog;
+        event __xnDialogs_FileChangeEventHandler FileChange;
+        event __xnDialogs_FolderChangeEventHandler FolderChange;
+        event __xnDialogs_DialogOKEventHandler DialogOK;
+        event __xnDialogs_TypeChangeEventHandler TypeChange;
+        event __xnDialogs_DialogCloseEventHandler DialogClose;
+    }
+}
